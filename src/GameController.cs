@@ -160,6 +160,7 @@ public class GameController : MonoBehaviour
                         if (ListOfTiles[k, i].state == 0)
                         {
                             ListOfTiles[k, i].spawnO();
+                            counterOfMoves++;
                             yield break;
                         }
                     }
@@ -1332,6 +1333,15 @@ public class GameController : MonoBehaviour
             return -1;
         }
         if (board[1, 3].state == 2 && board[2, 2].state == 2 && board[3, 1].state == 2 && board[4, 0].state == 2)
+        {
+            return -1;
+        }
+
+        if (board[2, 3].state == 1 && board[3, 2].state == 1 && board[4, 1].state == 1 && board[5, 0].state == 1)
+        {
+            return 1;
+        }
+        if (board[2, 3].state == 2 && board[3, 2].state == 2 && board[4, 1].state == 2 && board[5, 0].state == 2)
         {
             return -1;
         }

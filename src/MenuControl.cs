@@ -189,6 +189,7 @@ public class MenuControl : MonoBehaviour
                 rulesText.SetActive(false);
                 backButtonRules.SetActive(false);
                 dallefenLogo.SetActive(false);
+                aboutText.SetActive(false);
                 menuState = 0;
             }
             else

@@ -199,9 +199,9 @@ public class menuButtons : MonoBehaviour
                 control.ruleBg.SetActive(false);
                 control.rulesText.SetActive(false);
                 control.backButtonRules.SetActive(false);
-                // The same teardown as the Escape path in MenuControl.Update; aboutText is not
-                // hidden here.
+                // The same teardown as the Escape path in MenuControl.Update.
                 control.dallefenLogo.SetActive(false);
+                control.aboutText.SetActive(false);
                 control.menuState = 0;
                 break;
 

@@ -4,11 +4,17 @@ using Xunit;
 
 public class GameSceneTests : GameTest
 {
+    /// <summary>
+    /// 42 moves, yellow first, that fill the board with no four.
+    /// </summary>
+    const string Tie = "2 5,5 5,2 4,3 5,5 4,2 3,3 4,3 3,0 5,0 4,2 2,3 2,2 1,3 1,6 5,1 5,2 0,0 3,3 0,6 4,1 4,6 3,0 2,4 5,0 1,4 4,1 3,0 0,4 3,4 2,6 2,6 1,4 1,6 0,5 3,5 2,4 0,1 2,1 1,1 0,5 1,5 0";
+
     [Theory]
     [InlineData("0 5,0 4,1 5,1 4,2 5,2 4,3 5", "yelWonIcon")]
     [InlineData("0 5,1 5,2 5,1 4,3 5,1 3,6 5,1 2", "redWonIcon")]
     [InlineData("0 5,3 5,1 5,2 5,0 4,2 4,1 4,1 3,0 3,0 2", "redWonIcon")]
     [InlineData("3 5,4 5,4 4,5 5,6 5,5 4,5 3,6 4,0 5,6 3,6 2", "yelWonIcon")]
+    [InlineData("5 5,2 5,5 4,5 3,4 5,4 4,0 5,4 3,5 2,3 5,5 1,4 2,4 1,2 4,5 0,3 4,2 3,3 3,3 2", "yelWonIcon")]
     public void AFourWinsAndStopsTheTimer(string moves, string icon)
     {
         Do("click pvp");
@@ -25,10 +31,27 @@ public class GameSceneTests : GameTest
     public void AFullBoardWithNoFourIsATie()
     {
         Do("click pvp");
-        Play("2 5,5 5,2 4,3 5,5 4,2 3,3 4,3 3,0 5,0 4,2 2,3 2,2 1,3 1,6 5,1 5,2 0,0 3,3 0,6 4,1 4,6 3,0 2,4 5,0 1,4 4,1 3,0 0,4 3,4 2,6 2,6 1,4 1,6 0,5 3,5 2,4 0,1 2,1 1,1 0,5 1,5 0");
+        Play(Tie);
         Do("wait 1");
         Assert.True(Shown("tieStone"));
         Assert.False(Shown("redWonIcon") || Shown("yelWonIcon"));
+    }
+
+    [Fact]
+    public void TheComputersLastMoveFillsTheBoardToATie()
+    {
+        Do("click aI", "wait 0.5", "click play");
+        string[] cells = Tie.Split(',');
+        for (int i = 0; i < 40; i++)
+        {
+            string[] cell = cells[i].Split(' ');
+            Place(int.Parse(cell[0]), int.Parse(cell[1]), i % 2 == 0 ? 1 : 2);
+        }
+        Game.counterOfMoves = 40;
+        Do("tile " + cells[40], "wait 0.5");
+        Assert.Equal(2, Host.Board()[5, 0].state);
+        Assert.Equal(42, Game.counterOfMoves);
+        Assert.True(Shown("tieStone"));
     }
 
     [Fact]

@@ -66,8 +66,11 @@ public class MenuTests : GameTest
 
         Do("click about");
         Assert.True(Shown("aboutText"));
-        Do("key escape");
-        Assert.False(Shown("ruleBg"));
+        Do("click backButtonRules");
+        Assert.False(Shown("aboutText") || Shown("ruleBg"));
+
+        Do("click about", "key escape");
+        Assert.False(Shown("aboutText") || Shown("ruleBg"));
         Assert.False(Application.quitting);
     }
 
