@@ -35,7 +35,8 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Scene 1, the game: GameController with its prefabs and screens, and the Timer.
+    /// Scene 1, the game: GameController with its prefabs and screens, one gameButtons per button,
+    /// and the Timer.
     /// </summary>
     public static void BuildGame()
     {
@@ -50,27 +51,28 @@ public static class Scenes
         control.arrow.AddComponent<AudioSource>();
         control.redIcon = Picture("redIcon", true);
         control.yellowIcon = Picture("yellowIcon", true);
-        control.pauseButton = Picture("pauseButton", true);
+        control.pauseButton = GameButton("pauseButton", 0, true);
         control.pauseBg = Picture("pauseBg", false);
         control.pauseText = Label("pauseText", false, "");
-        control.playButton = Picture("playButton", false);
-        control.restartButton = Picture("restartButton", false);
-        control.musicButton = Picture("musicButton", false);
+        control.playButton = GameButton("playButton", 1, false);
+        control.restartButton = GameButton("restartButton", 2, false);
+        control.musicButton = GameButton("musicButton", 3, false);
         control.musicOn = Picture("musicOn", false);
         control.musicOff = Picture("musicOff", false);
-        control.rulesButton = Picture("rulesButton", false);
-        control.menuButton = Picture("menuButton", false);
+        control.rulesButton = GameButton("rulesButton", 4, false);
+        control.menuButton = GameButton("menuButton", 6, false);
         control.ruleBG = Picture("ruleBG", false);
         control.rulesText = Label("rulesText", false, "");
         control.backText = Label("backText", false, "Back");
+        control.backText.AddComponent<gameButtons>().buttonID = 5;
         control.dallefenLogo = Picture("dallefenLogo", false);
         control.winBg = Picture("winBg", false);
         control.winIcon = Picture("winIcon", false);
         control.redWonIcon = Picture("redWonIcon", false);
         control.yelWonIcon = Picture("yelWonIcon", false);
         control.tieStone = Picture("tieStone", false);
-        control.restartButtonWin = Picture("restartButtonWin", false);
-        control.menuButtonWin = Picture("menuButtonWin", false);
+        control.restartButtonWin = GameButton("restartButtonWin", 2, false);
+        control.menuButtonWin = GameButton("menuButtonWin", 6, false);
         GameObject timer = Label("timer", true, "00:00");
         timer.AddComponent<Timer>().txt = timer.GetComponent<Text>();
     }
@@ -95,6 +97,13 @@ public static class Scenes
     {
         GameObject go = Picture(name, shown);
         go.AddComponent<menuButtons>().buttonID = buttonID;
+        return go;
+    }
+
+    static GameObject GameButton(string name, int buttonID, bool shown)
+    {
+        GameObject go = Picture(name, shown);
+        go.AddComponent<gameButtons>().buttonID = buttonID;
         return go;
     }
 }

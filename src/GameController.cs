@@ -585,7 +585,7 @@ public class GameController : MonoBehaviour
     /// The pause argument is not read, so the menu opens on both pause and resume calls. It stays
     /// closed once someone has won.
     /// </summary>
-    void OnApplicationPause(bool pause)
+    public void OnApplicationPause(bool pause)
     {
         if (yelWon == false && redWon == false)
         {
@@ -611,6 +611,43 @@ public class GameController : MonoBehaviour
 
 
 
+    }
+
+    /// <summary>
+    /// Closes the pause menu, on Escape at menuState 1 and on the play button.
+    /// </summary>
+    public void closePauseMenu()
+    {
+        menuState = 0;
+        StartCoroutine(FadeIn(pauseButton));
+        StartCoroutine(FadeOut(playButton));
+        StartCoroutine(FadeOut(restartButton));
+
+        StartCoroutine(FadeOut(rulesButton));
+        StartCoroutine( FadeOut(musicButton));
+        StartCoroutine(FadeOut(menuButton));
+        StartCoroutine(FadeOut(pauseBg));
+        if (PlayerPrefs.GetInt("music") == 1)
+        {
+            StartCoroutine(FadeOut(musicOn));
+        }
+        else
+        {
+            StartCoroutine(FadeOut(musicOff));
+        }
+        pauseText.SetActive(false);
+    }
+
+    /// <summary>
+    /// Steps back from the rules to the pause menu, on Escape at menuState 3 and on backText.
+    /// </summary>
+    public void closeRules()
+    {
+        menuState = 1;
+        ruleBG.SetActive(false);
+        rulesText.SetActive(false);
+        backText.SetActive(false);
+        dallefenLogo.SetActive(false);
     }
 
 
@@ -707,33 +744,11 @@ public class GameController : MonoBehaviour
 
             if (menuState == 1)
             {
-                menuState = 0;
-                StartCoroutine(FadeIn(pauseButton));
-                StartCoroutine(FadeOut(playButton));
-                StartCoroutine(FadeOut(restartButton));
-      
-                StartCoroutine(FadeOut(rulesButton));
-                StartCoroutine( FadeOut(musicButton));
-                StartCoroutine(FadeOut(menuButton));
-                StartCoroutine(FadeOut(pauseBg));
-                if (PlayerPrefs.GetInt("music") == 1)
-                {
-                    StartCoroutine(FadeOut(musicOn));
-                }
-                else
-                {
-                    StartCoroutine(FadeOut(musicOff));
-                }
-                pauseText.SetActive(false);
-
+                closePauseMenu();
             }
             else if(menuState == 3)
             {
-                menuState = 1;
-                ruleBG.SetActive(false);
-                rulesText.SetActive(false);
-                backText.SetActive(false);
-                dallefenLogo.SetActive(false);
+                closeRules();
             }
 
             else

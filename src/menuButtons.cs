@@ -1,3 +1,5 @@
+using System;
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -63,21 +65,7 @@ public class menuButtons : MonoBehaviour
 
                 // GetInt returns 0 when the key is missing, so an unset preference behaves as
                 // music off here; MenuControl.Awake writes 1 first to avoid that.
-                if (PlayerPrefs.GetInt("music") == 1)
-                {
-                    control.StartCoroutine(control.FadeOut(control.musicIconOn));
-                    control.StartCoroutine(control.FadeIn(control.musicIconOff));
-
-                    PlayerPrefs.SetInt("music", 0);
-
-                }
-                else
-                {
-                    control.StartCoroutine(control.FadeOut(control.musicIconOff));
-                    control.StartCoroutine(control.FadeIn(control.musicIconOn));
-
-                    PlayerPrefs.SetInt("music", 1);
-                }
+                switchMusic(control, control.FadeIn, control.FadeOut, control.musicIconOn, control.musicIconOff);
 
                 break;
 
@@ -205,6 +193,29 @@ public class menuButtons : MonoBehaviour
                 control.menuState = 0;
                 break;
 
+        }
+    }
+
+    /// <summary>
+    /// Flips the "music" preference and fades iconOff in for off, iconOn for on; the game
+    /// scene's music button calls it too.
+    /// </summary>
+    public static void switchMusic(MonoBehaviour owner, Func<GameObject, IEnumerator> fadeIn, Func<GameObject, IEnumerator> fadeOut, GameObject iconOn, GameObject iconOff)
+    {
+        if (PlayerPrefs.GetInt("music") == 1)
+        {
+            owner.StartCoroutine(fadeOut(iconOn));
+            owner.StartCoroutine(fadeIn(iconOff));
+
+            PlayerPrefs.SetInt("music", 0);
+
+        }
+        else
+        {
+            owner.StartCoroutine(fadeOut(iconOff));
+            owner.StartCoroutine(fadeIn(iconOn));
+
+            PlayerPrefs.SetInt("music", 1);
         }
     }
 }
