@@ -1,5 +1,6 @@
 // The host's part of the engine: the build settings, the typed commands and what the screen shows.
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using UnityEngine;
@@ -50,7 +51,7 @@ public static class Host
         {
             Engine.Broadcast("OnApplicationPause", true);
         }
-        else if (words.Length == 2 && words[0] == "wait" && float.TryParse(argument, out float seconds) && seconds >= 0)
+        else if (words.Length == 2 && words[0] == "wait" && float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds) && seconds >= 0)
         {
             frames = Math.Max(1, (int)Math.Round(seconds / frame));
         }
@@ -81,7 +82,7 @@ public static class Host
         {
             if (go.GetComponent<Image>() != null)
             {
-                screen.AppendLine(go.name + " " + go.GetComponent<Image>().color.a.ToString("0.##"));
+                screen.AppendLine(go.name + " " + go.GetComponent<Image>().color.a.ToString("0.##", CultureInfo.InvariantCulture));
             }
             if (go.GetComponent<Text>() != null)
             {

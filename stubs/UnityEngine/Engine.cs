@@ -19,7 +19,7 @@ namespace UnityEngine
             public int frame;
         }
 
-        public static int frameCount;
+        static int frameCount;
         static readonly List<Routine> routines = new List<Routine>();
 
         /// <summary>
