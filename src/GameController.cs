@@ -253,7 +253,7 @@ public class GameController : MonoBehaviour
 
             }
         }
-        // Here the search result is not used, and a random playable cell is marked by state only.
+        // Here the search result is not used, and a random playable cell is played.
         if(counterOfMoves == 0)
         {
             int b = r.Next(0, 2);
@@ -272,12 +272,12 @@ public class GameController : MonoBehaviour
            
                 if (GameVars.redStart)
                 {
-                    ListOfTiles[b, c].state = 2;
+                    ListOfTiles[b, c].spawnO();
 
                 }
                 else
                 {
-                    ListOfTiles[b, c].state = 1;
+                    ListOfTiles[b, c].SpawnX();
                 }
             CheckCertainPos(ListOfTiles, b, c);
             
@@ -357,6 +357,17 @@ public class GameController : MonoBehaviour
             return 0;
         }
 
+        // Any four in the row, column or diagonals through (x, y) ends this line of search.
+        int Mx = CheckCertainPos(board, x, y);
+
+        if (Mx != 0)
+        {
+
+
+                return Mx;
+           
+        }
+
         // countZeros counts occupied cells. 42 means the board is full, which scores as a draw.
         int countZeros = 0;
         for(int j = 0; j <= 6; j++)
@@ -373,17 +384,6 @@ public class GameController : MonoBehaviour
         if (countZeros == 42)
         {
             return 0;
-        }
-
-        // Any four in the row, column or diagonals through (x, y) ends this line of search.
-        int Mx = CheckCertainPos(board, x, y);
-
-        if (Mx != 0)
-        {
-
-
-                return Mx;
-           
         }
 
         if (isMax == true)
@@ -497,7 +497,7 @@ public class GameController : MonoBehaviour
 
 
     /// <summary>
-    /// Sets the texts, picks who moves first against the computer, then builds the 42 tiles.
+    /// Sets the texts, builds the 42 tiles, then picks who moves first against the computer.
     /// </summary>
     void Awake()
     {
@@ -508,6 +508,31 @@ public class GameController : MonoBehaviour
         pauseText.GetComponent<Text>().text = LocalizationManager.i.GetText("PAUSE_HEADER");
         Debug.Log(GameVars.redStart);
         gameEnded = false;
+
+        int j = 0;
+        int Vy = 0;
+        
+        // Columns start at -1.97 and step 0.65, giving 7 values up to 1.93, since 2.58 exceeds
+        // 2.32. Rows start at 1.91 and step -0.78, giving 6 values down to -1.99. The outer loop
+        // is the column index, so row 0 is the top.
+        for (float x = -1.97f; x <= 2.32f; x = x + 0.65f)
+        {
+            for (float y = 1.91f; y >= -2.6f; y-=0.78f)
+            {
+                go = Instantiate(tile, new Vector3(x, y, 14f), tile.transform.rotation);
+                // xPos and yPos repeat the array indices so a tile can reach the cell below it.
+                ListOfTiles[Vy, j] = go.GetComponent<GameTiles>();
+                ListOfTiles[Vy, j].xPos = Vy;
+                ListOfTiles[Vy, j].yPos = j;
+                ListOfTiles[Vy, j].xWorldPos = x;
+                ListOfTiles[Vy, j].yWolrdPos = y;
+                j++;
+
+            }
+            j = 0;
+            Vy++;
+        }
+
         if (GameVars.aiOn == true)
         {
 
@@ -535,13 +560,14 @@ public class GameController : MonoBehaviour
 
                     int xPos = 0;
                     int rnd = r.Next(0, 5);
-                    if (ListOfTiles[xPos, rnd] != null)
+                    // Row 5 is the bottom. SpawnX hands the turn to the human.
+                    if (ListOfTiles[xPos, 5] != null)
                     {
-                        ListOfTiles[xPos, rnd].SpawnX();
+                        ListOfTiles[xPos, 5].SpawnX();
+                        counterOfMoves++;
                     }
 
                 }
-                turn = !turn;
 
             }
         }
@@ -549,29 +575,6 @@ public class GameController : MonoBehaviour
         yelWon = false;
 
 
-        int j = 0;
-        int Vy = 0;
-        
-        // Columns start at -1.97 and step 0.65, giving 7 values up to 1.93, since 2.58 exceeds
-        // 2.32. Rows start at 1.91 and step -0.78, giving 6 values down to -1.99. The outer loop
-        // is the column index, so row 0 is the top.
-        for (float x = -1.97f; x <= 2.32f; x = x + 0.65f)
-        {
-            for (float y = 1.91f; y >= -2.6f; y-=0.78f)
-            {
-                go = Instantiate(tile, new Vector3(x, y, 14f), tile.transform.rotation);
-                // xPos and yPos repeat the array indices so a tile can reach the cell below it.
-                ListOfTiles[Vy, j] = go.GetComponent<GameTiles>();
-                ListOfTiles[Vy, j].xPos = Vy;
-                ListOfTiles[Vy, j].yPos = j;
-                ListOfTiles[Vy, j].xWorldPos = x;
-                ListOfTiles[Vy, j].yWolrdPos = y;
-                j++;
-
-            }
-            j = 0;
-            Vy++;
-        }
 
 
        

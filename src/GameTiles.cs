@@ -206,8 +206,12 @@ public class GameTiles : MonoBehaviour
                         }
 
                         control.counterOfMoves++;
-                        // From here turn stays false until the computer's spawn toggles it back.
-                        control.StartCoroutine(control.aiTurn());
+                        // From here turn stays false until the computer's spawn toggles it back. A
+                        // full board leaves the computer no move.
+                        if (control.counterOfMoves < 42)
+                        {
+                            control.StartCoroutine(control.aiTurn());
+                        }
 
 
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -37,18 +38,24 @@ public class GameSceneTests : GameTest
         Assert.False(Shown("redWonIcon") || Shown("yelWonIcon"));
     }
 
-    [Fact]
-    public void TheComputersLastMoveFillsTheBoardToATie()
+    /// <summary>
+    /// With red starting the computer fills the last cell; with yellow, after its opening red
+    /// stone on [0, 5], the human does.
+    /// </summary>
+    [Theory]
+    [InlineData("playerOne", 40)]
+    [InlineData("playerTwo", 41)]
+    public void TheLastMoveAgainstTheComputerFillsTheBoardToATie(string first, int placed)
     {
-        Do("click aI", "wait 0.5", "click play");
+        Do("click aI", "wait 0.5", "click " + first, "click play");
         string[] cells = Tie.Split(',');
-        for (int i = 0; i < 40; i++)
+        for (int i = 0; i < placed; i++)
         {
             string[] cell = cells[i].Split(' ');
             Place(int.Parse(cell[0]), int.Parse(cell[1]), i % 2 == 0 ? 1 : 2);
         }
-        Game.counterOfMoves = 40;
-        Do("tile " + cells[40], "wait 0.5");
+        Game.counterOfMoves = placed;
+        Do("tile " + cells[placed], "wait 1");
         Assert.Equal(2, Host.Board()[5, 0].state);
         Assert.Equal(42, Game.counterOfMoves);
         Assert.True(Shown("tieStone"));
@@ -89,12 +96,17 @@ public class GameSceneTests : GameTest
     }
 
     [Fact]
-    public void WithYellowChosenTheHumanPlaysYellow()
+    public void WithYellowChosenTheComputerOpensInRedAndTheHumanPlaysYellow()
     {
-        Do("click aI", "wait 0.5", "click playerTwo", "click play", "tile 3 5");
+        Do("click aI", "wait 0.5", "click playerTwo", "click play");
+        Assert.Equal(1, Host.Board()[0, 5].state);
+        Assert.Single(SceneManager.objects, go => go.name == "stone(Clone)");
+        Assert.Equal(1, Game.counterOfMoves);
+        Do("tile 3 5");
         Assert.Equal(2, Host.Board()[3, 5].state);
         Do("wait 1");
-        Assert.Single(SceneManager.objects, go => go.name == "stone(Clone)");
+        Assert.Equal(2, SceneManager.objects.Count(go => go.name == "stone(Clone)"));
+        Assert.Equal(3, Game.counterOfMoves);
     }
 
     [Fact]
