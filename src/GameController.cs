@@ -559,7 +559,6 @@ public class GameController : MonoBehaviour
                 {
 
                     int xPos = 0;
-                    int rnd = r.Next(0, 5);
                     // Row 5 is the bottom. SpawnX hands the turn to the human.
                     if (ListOfTiles[xPos, 5] != null)
                     {
