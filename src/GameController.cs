@@ -142,7 +142,7 @@ public class GameController : MonoBehaviour
 
     /// <summary>
     /// Plays the computer's move: yellow (minimizing) when red starts, red (maximizing) otherwise.
-    /// Each playable cell is tried, scored by MinimaxFive, then cleared again, giving scores of -1,
+    /// Each playable cell is tried, scored by Minimax, then cleared again, giving scores of -1,
     /// 0 or 1.
     /// </summary>
     public IEnumerator aiTurn()
@@ -173,10 +173,10 @@ public class GameController : MonoBehaviour
         
         // Both starting values lie outside the -1..1 score range, so the first scored cell always
         // replaces them.
-        int minEval = -1000;
+        int bestEval = -1000;
         if (GameVars.redStart)
         {
-            minEval = 10000;
+            bestEval = 10000;
         }
         int x = 0;
         int y = 0;
@@ -198,7 +198,7 @@ public class GameController : MonoBehaviour
                             // Trial placement. The state must go back to 0 after scoring, or the
                             // board keeps a stone that was never spawned.
                             ListOfTiles[k, i].state = 2;
-                            int temp = MinimaxFive(ListOfTiles, true, 0, -10000, 10000, k, i);
+                            int temp = Minimax(ListOfTiles, true, 0, -10000, 10000, k, i);
                             ListOfTiles[k, i].state = 0;
 
                             Debug.Log("score of " + k + " " + i + " is " + temp);
@@ -214,9 +214,9 @@ public class GameController : MonoBehaviour
 
                             // Strict < keeps the first cell in scan order among equal scores:
                             // columns left to right, rows top to bottom.
-                            if (temp < minEval)
+                            if (temp < bestEval)
                             {
-                                minEval = temp;
+                                bestEval = temp;
                                 x = k;
                                 y = i;
 
@@ -226,7 +226,7 @@ public class GameController : MonoBehaviour
                         {
 
                             ListOfTiles[k, i].state = 1;
-                            int temp = MinimaxFive(ListOfTiles, false, 0, -10000, 10000, k, i);
+                            int temp = Minimax(ListOfTiles, false, 0, -10000, 10000, k, i);
                             ListOfTiles[k, i].state = 0;
 
                             Debug.Log("score of " + k + " " + i + " is " + temp);
@@ -239,9 +239,9 @@ public class GameController : MonoBehaviour
 
                             }
 
-                            if (temp > minEval)
+                            if (temp > bestEval)
                             {
-                                minEval = temp;
+                                bestEval = temp;
                                 x = k;
                                 y = i;
 
@@ -345,7 +345,7 @@ public class GameController : MonoBehaviour
     /// Alpha-beta minimax over the live tiles. (x, y) is the cell just filled. isMax true places
     /// red (1) next and false places yellow (2). Wins score 1 or -1 regardless of depth.
     /// </summary>
-    private int MinimaxFive(GameTiles[,] board, bool isMax, int depth, int alpha, int beta, int x, int y)
+    private int Minimax(GameTiles[,] board, bool isMax, int depth, int alpha, int beta, int x, int y)
     {
 
         // && binds tighter than ||, so each difficulty pairs with its own cap: 0 stops at 3, 1 at
@@ -358,30 +358,30 @@ public class GameController : MonoBehaviour
         }
 
         // Any four in the row, column or diagonals through (x, y) ends this line of search.
-        int Mx = CheckCertainPos(board, x, y);
+        int winner = CheckCertainPos(board, x, y);
 
-        if (Mx != 0)
+        if (winner != 0)
         {
 
 
-                return Mx;
+                return winner;
            
         }
 
-        // countZeros counts occupied cells. 42 means the board is full, which scores as a draw.
-        int countZeros = 0;
+        // 42 filled cells means the board is full, which scores as a draw.
+        int filledCells = 0;
         for(int j = 0; j <= 6; j++)
         {
             for (int i = 0; i <= 5; i++)
             {
                 if (board[j, i].state == 1 || board[j, i].state == 2)
                 {
-                    countZeros++;
+                    filledCells++;
                 }
             }
    
         }
-        if (countZeros == 42)
+        if (filledCells == 42)
         {
             return 0;
         }
@@ -406,7 +406,7 @@ public class GameController : MonoBehaviour
                             // alpha and beta are copies, so narrowing them here does not reach
                             // sibling calls of the caller.
                             board[i, k].state = 1;
-                            int nodeValue = MinimaxFive(board, false, depth + 1, alpha, beta, i, k);
+                            int nodeValue = Minimax(board, false, depth + 1, alpha, beta, i, k);
                             board[i, k].state = 0;
 
 
@@ -458,7 +458,7 @@ public class GameController : MonoBehaviour
                         {
 
                             board[i, k].state = 2;
-                            int nodeValue = MinimaxFive(board, true, depth + 1, alpha, beta, i, k);
+                            int nodeValue = Minimax(board, true, depth + 1, alpha, beta, i, k);
                             board[i, k].state = 0;
 
                             if (nodeValue < tempV)
@@ -509,8 +509,8 @@ public class GameController : MonoBehaviour
         Debug.Log(GameVars.redStart);
         gameEnded = false;
 
-        int j = 0;
-        int Vy = 0;
+        int row = 0;
+        int column = 0;
         
         // Columns start at -1.97 and step 0.65, giving 7 values up to 1.93, since 2.58 exceeds
         // 2.32. Rows start at 1.91 and step -0.78, giving 6 values down to -1.99. The outer loop
@@ -521,16 +521,16 @@ public class GameController : MonoBehaviour
             {
                 go = Instantiate(tile, new Vector3(x, y, 14f), tile.transform.rotation);
                 // xPos and yPos repeat the array indices so a tile can reach the cell below it.
-                ListOfTiles[Vy, j] = go.GetComponent<GameTiles>();
-                ListOfTiles[Vy, j].xPos = Vy;
-                ListOfTiles[Vy, j].yPos = j;
-                ListOfTiles[Vy, j].xWorldPos = x;
-                ListOfTiles[Vy, j].yWolrdPos = y;
-                j++;
+                ListOfTiles[column, row] = go.GetComponent<GameTiles>();
+                ListOfTiles[column, row].xPos = column;
+                ListOfTiles[column, row].yPos = row;
+                ListOfTiles[column, row].xWorldPos = x;
+                ListOfTiles[column, row].yWolrdPos = y;
+                row++;
 
             }
-            j = 0;
-            Vy++;
+            row = 0;
+            column++;
         }
 
         if (GameVars.aiOn == true)

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Settings kept between scenes in static fields. difficulty 0 to 2 sets the search depth in
-/// MinimaxFive.
+/// Minimax.
 /// </summary>
 public class GameVars
 {
