@@ -256,10 +256,9 @@ public class GameController : MonoBehaviour
         // Here the search result is not used, and a random playable cell is played.
         if(counterOfMoves == 0)
         {
-            int b = r.Next(0, 2);
-            int c = r.Next(0, 2);
+            int b;
+            int c;
             // Draws until the cell is empty and playable, so at least one such cell must exist.
-            // The r.Next(0, 2) values above are always overwritten.
             do
             {
                 b = r.Next(0, 7);
@@ -279,7 +278,6 @@ public class GameController : MonoBehaviour
                 {
                     ListOfTiles[b, c].SpawnX();
                 }
-            CheckCertainPos(ListOfTiles, b, c);
             
 
         }
@@ -294,15 +292,14 @@ public class GameController : MonoBehaviour
             {
                 ListOfTiles[x, y].SpawnX();
             }
-            CheckCertainPos(ListOfTiles, x, y);
             
 
         }
         
         else
         {
-            int b = r.Next(0, 2);
-            int c = r.Next(0, 2);
+            int b;
+            int c;
             do
             {
                 b = r.Next(0, 7);
@@ -323,7 +320,6 @@ public class GameController : MonoBehaviour
                 {
                     ListOfTiles[b, c].SpawnX();
                 }
-                CheckCertainPos(ListOfTiles, b, c);
             
 
         }

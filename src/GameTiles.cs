@@ -38,7 +38,6 @@ public class GameTiles : MonoBehaviour
         control.turn = !control.turn;
         instantiated = true;
         state = 1;
-        control.CheckCertainPos(control.ListOfTiles, xPos, yPos);
         if (control.CheckCertainPos(control.ListOfTiles, xPos, yPos) == 1)
         {
             control.redWon = true;
