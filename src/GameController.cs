@@ -84,7 +84,7 @@ public class GameController : MonoBehaviour
     public IEnumerator wait(int i)
     {
 
-        for (int k = 0; k <= i; k++,k++)
+        for (int k = 0; k <= i; k += 2)
         {
             yield return new WaitForSeconds(1);
         }

@@ -27,7 +27,7 @@ public class menuButtons : MonoBehaviour
     void Awake()
     {
         //gives us references to the the main gm gameobject , where MenuControl.cs is
-        control = GameObject.Find("GM").gameObject.GetComponent<MenuControl>();
+        control = GameObject.Find("GM").GetComponent<MenuControl>();
 
         // Every button's Awake resets the difficulty to easy, so each return to the menu starts at
         // difficulty 0, matching control.diff's default.
